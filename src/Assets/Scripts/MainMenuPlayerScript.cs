@@ -67,4 +67,18 @@ public class MainMenuPlayerScript : MonoBehaviour {
             }
         }
 	}
+
+    public void OnClick(dfControl control, dfMouseEventArgs mouseEvent) {
+        if (control.name == "PlayButton") {
+            MainMenuPanel.IsVisible = false;
+            LevelSelectionPanel.IsVisible = true;
+            GameStatus.CurrentScreen = GameScreen.LevelSelection;
+        }
+
+        if (control.name == "VolumeButton") {
+            MainMenuPanel.IsVisible = false;
+            VolumePanel.IsVisible = true;
+            GameStatus.CurrentScreen = GameScreen.Volume;
+        }
+    }
 }
