@@ -113,11 +113,9 @@ namespace UnityEngine {
 
     public class Animation : Component {
         public AnimationClip clip;
-        public bool isPlaying { get; private set; }
 
         public bool Play() {
-            isPlaying = clip != null;
-            return isPlaying;
+            return clip != null;
         }
     }
 
