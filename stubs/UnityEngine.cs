@@ -152,6 +152,11 @@ namespace UnityEngine {
         public static float Lerp(float a, float b, float t) {
             return a + (b - a) * Math.Clamp(t, 0f, 1f);
         }
+
+        // As Lerp, but the short way round: a and b are angles in degrees.
+        public static float LerpAngle(float a, float b, float t) {
+            return Lerp(a, a + ((b - a) % 360f + 540f) % 360f - 180f, t);
+        }
     }
 
     public static class Random {

@@ -11,6 +11,18 @@ public class GamePlayTests {
         return thing.AddComponent<Collider>();
     }
 
+    // How far, in degrees, the deer turns over the next seconds.
+    private static float Turning(Transform deer, float seconds) {
+        float turned = 0f, heading = deer.localEulerAngles.y;
+        for (int frame = 0; frame < seconds / Game.FrameStep; frame++) {
+            Play.Run("wait 0.02");
+            float step = (deer.localEulerAngles.y - heading + 540f) % 360f - 180f;
+            turned += System.Math.Abs(step);
+            heading = deer.localEulerAngles.y;
+        }
+        return turned;
+    }
+
     [Fact]
     public void ObjectiveShowsTheBriefAndOuterPanelFitsItsLevel() {
         Play.Begin();
@@ -64,6 +76,11 @@ public class GamePlayTests {
         Assert.False(deer.Scared);
         Assert.Equal(180f, Near.localEulerAngles.y);
 
+        // Bumping into something at 350 degrees, the deer turns the short way to its new heading (-180 to 0).
+        Near.localEulerAngles = new Vector3(0, 350, 0);
+        Near.gameObject.SendMessage("OnCollisionEnter", new Collision());
+        Assert.InRange(Turning(Near, 3), 0f, 180f);
+
         deer.Die();
         Assert.Equal("death", Near.GetComponent<Animation>().clip.name);
         Play.Run("wait 4.9");
@@ -82,6 +99,12 @@ public class GamePlayTests {
         deer.GetComponent<MainMenuDeerScript>().HeadshotLocked = true;
         deer.SendMessage("OnTriggerEnter", Thing("tree"));
         Assert.Equal(180f, deer.transform.localEulerAngles.y);
+
+        // Turned to 359 degrees, it heads for -180 to 180 the short way.
+        deer.GetComponent<MainMenuDeerScript>().HeadshotLocked = false;
+        deer.transform.localEulerAngles = new Vector3(0, 179, 0);
+        deer.SendMessage("OnTriggerEnter", Thing("tree"));
+        Assert.InRange(Turning(deer.transform, 5), 0f, 180f);
     }
 
     [Fact]

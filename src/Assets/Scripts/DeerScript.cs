@@ -45,7 +45,7 @@ public class DeerScript : MonoBehaviour {
                     anim.clip = walk;
                     anim.Play();
                     IsRunning = false;
-                    rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+                    rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
 
                     rigidbody.transform.position += rigidbody.transform.forward * 2 * Time.deltaTime;
                 }
@@ -63,7 +63,7 @@ public class DeerScript : MonoBehaviour {
                 }
             }
             else {
-                rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+                rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
                 rigidbody.transform.position += rigidbody.transform.forward * 10 * Time.deltaTime;
                 anim.clip = run;
                 anim.Play();
@@ -102,7 +102,7 @@ public class DeerScript : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision) {
         rotationFactor = Random.Range(-180, 0);
-        rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+        rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
         scared = false;
         collided = true;
     }

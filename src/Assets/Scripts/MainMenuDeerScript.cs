@@ -46,7 +46,7 @@ public class MainMenuDeerScript : MonoBehaviour {
                     anim.clip = walk;
                     anim.Play();
                     IsRunning = false;
-                    rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+                    rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
 
                     rigidbody.transform.position += rigidbody.transform.forward * 2 * Time.deltaTime;
                 }
@@ -64,7 +64,7 @@ public class MainMenuDeerScript : MonoBehaviour {
                 }
             }
             else {
-                rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+                rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
                 rigidbody.transform.position += rigidbody.transform.forward * 10 * Time.deltaTime;
                 anim.clip = run;
                 anim.Play();
@@ -97,7 +97,7 @@ public class MainMenuDeerScript : MonoBehaviour {
     void OnCollisionEnter(Collision collision) {
         if (HeadshotLocked == false) {
             rotationFactor = Random.Range(90, 180);
-            rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.Lerp(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
+            rigidbody.transform.localEulerAngles = new Vector3(0, Mathf.LerpAngle(transform.localEulerAngles.y, rotationFactor, Time.deltaTime), 0);
         }
     }
 
