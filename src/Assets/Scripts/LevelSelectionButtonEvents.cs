@@ -48,15 +48,15 @@ public class LevelSelectionButtonEvents : MonoBehaviour {
                 if (button != null) {
                     string sprite = button.BackgroundSprite;
 
-                    string uint_len = null;
+                    string level_number = null;
                     if (sprite == "Button10") {
-                        uint_len = sprite.Substring(sprite.Length - 2, 2);
+                        level_number = sprite.Substring(sprite.Length - 2, 2);
                     }
                     else {
-                        uint_len = sprite.Substring(sprite.Length - 1, 1);
+                        level_number = sprite.Substring(sprite.Length - 1, 1);
                     }
                         
-                    string new_sprite = sprite + uint_len;
+                    string new_sprite = sprite + level_number;
 
                     Debug.Log(new_sprite);
                     button.BackgroundSprite = new_sprite;
